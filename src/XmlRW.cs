@@ -31,9 +31,9 @@ namespace G60
 
         #region 文件
         /// <summary>
-        /// 读取文件，文件不存在时为空表
+        /// 读取文件，文件不存在时为空表（根元素名为文件名，如 Texts）
         /// </summary>
-        private XmlDocument LoadXml(string dir, string file, string root)
+        private XmlDocument LoadXml(string dir, string file)
         {
             XmlDocument doc = new XmlDocument();
             string path = Path.Combine(dir, file);
@@ -43,7 +43,7 @@ namespace G60
             }
             else
             {
-                doc.AppendChild(doc.CreateElement(root));
+                doc.AppendChild(doc.CreateElement(Path.GetFileNameWithoutExtension(file)));
             }
             return doc;
         }
@@ -79,29 +79,37 @@ namespace G60
             }
             return null;
         }
+
+        /// <summary>
+        /// 各项的名称读入 names，返回项数
+        /// </summary>
+        private int ReadNames(string dir, string file, string item, List<string> names)
+        {
+            names.Clear();
+            foreach (XmlElement element in Items(LoadXml(dir, file), item))
+            {
+                names.Add(element.GetAttribute("Name"));
+            }
+            return names.Count;
+        }
         #endregion
 
         #region 文本 Texts.xml
         public int ReadTexts(string dir)
         {
-            liTextName.Clear();
-            foreach (XmlElement element in Items(LoadXml(dir, TextsFile, "Texts"), "Text"))
-            {
-                liTextName.Add(element.GetAttribute("Name"));
-            }
-            TextsNum = liTextName.Count;
+            TextsNum = ReadNames(dir, TextsFile, "Text", liTextName);
             return TextsNum;
         }
 
         public string SelectText(string dir, string name)
         {
-            XmlElement element = FindItem(LoadXml(dir, TextsFile, "Texts"), "Text", name);
+            XmlElement element = FindItem(LoadXml(dir, TextsFile), "Text", name);
             return element == null ? string.Empty : element.InnerText;
         }
 
         public void TraversalTexts(string dir, string name)
         {
-            isSameText = FindItem(LoadXml(dir, TextsFile, "Texts"), "Text", name) != null;
+            isSameText = FindItem(LoadXml(dir, TextsFile), "Text", name) != null;
         }
 
         /// <summary>
@@ -109,7 +117,7 @@ namespace G60
         /// </summary>
         public void WriteText(string dir, string name, string text)
         {
-            XmlDocument doc = LoadXml(dir, TextsFile, "Texts");
+            XmlDocument doc = LoadXml(dir, TextsFile);
             XmlElement element = doc.CreateElement("Text");
             element.SetAttribute("Name", name);
             element.InnerText = text;
@@ -122,14 +130,14 @@ namespace G60
         /// </summary>
         public void EditTest(string dir, string name, string text)
         {
-            XmlDocument doc = LoadXml(dir, TextsFile, "Texts");
+            XmlDocument doc = LoadXml(dir, TextsFile);
             FindItem(doc, "Text", name).InnerText = text;
             SaveXml(doc, dir, TextsFile);
         }
 
         public void DeleteText(string dir, string name)
         {
-            DeleteItem(dir, TextsFile, "Texts", "Text", name);
+            DeleteItem(dir, TextsFile, "Text", name);
         }
         #endregion
 
@@ -140,7 +148,7 @@ namespace G60
             liKeyData.Clear();
             liInitKeyName.Clear();
             liInitKeyData.Clear();
-            foreach (XmlElement element in Items(LoadXml(dir, KeysFile, "Keys"), "Key"))
+            foreach (XmlElement element in Items(LoadXml(dir, KeysFile), "Key"))
             {
                 liKeyName.Add(element.GetAttribute("Name"));
                 liKeyData.Add(int.Parse(element.GetAttribute("Data")));
@@ -154,7 +162,7 @@ namespace G60
         /// </summary>
         public void WriteKeys(string dir, string[] names, int[] data)
         {
-            XmlDocument doc = LoadXml(dir, KeysFile, "Keys");
+            XmlDocument doc = LoadXml(dir, KeysFile);
             XmlNodeList keys = Items(doc, "Key");
             for (int i = 0; i < keys.Count; i++)
             {
@@ -168,17 +176,12 @@ namespace G60
         #region 命令 Commands.xml
         public void ReadCommands(string dir)
         {
-            liCommandText.Clear();
-            foreach (XmlElement element in Items(LoadXml(dir, CommandsFile, "Commands"), "Command"))
-            {
-                liCommandText.Add(element.GetAttribute("Name"));
-            }
-            CommandsNum = liCommandText.Count;
+            CommandsNum = ReadNames(dir, CommandsFile, "Command", liCommandText);
         }
 
         public void DeleteCommand(string dir, string name)
         {
-            DeleteItem(dir, CommandsFile, "Commands", "Command", name);
+            DeleteItem(dir, CommandsFile, "Command", name);
         }
 
         public void DeleCommXMl(string name, string dir)
@@ -192,7 +195,7 @@ namespace G60
         /// </summary>
         public void modifyCmdData(int i, string name, string dir, int nBase, ref int n)
         {
-            XmlDocument doc = LoadXml(dir, CommandsFile, "Commands");
+            XmlDocument doc = LoadXml(dir, CommandsFile);
             XmlElement element = FindItem(doc, "Command", name);
             if (element != null)
             {
@@ -206,9 +209,9 @@ namespace G60
         /// <summary>
         /// 删除名称为 name 的项；没有时文件不变
         /// </summary>
-        private void DeleteItem(string dir, string file, string root, string item, string name)
+        private void DeleteItem(string dir, string file, string item, string name)
         {
-            XmlDocument doc = LoadXml(dir, file, root);
+            XmlDocument doc = LoadXml(dir, file);
             XmlElement element = FindItem(doc, item, name);
             if (element != null)
             {
