@@ -532,11 +532,12 @@ namespace G60.MainChildForms
             int nKeyBindingNum = 0;
             string sSeltCogDir = _mycommandFrm.m_sSeltCogDir;
             // The command entry for the selected snippet is removed first; the remaining entries
-            // are then renumbered from 0 with base 200.
+            // are then renumbered from 0 with base 200. The deleted item is still in the list, so
+            // the snippets after it take their position minus one.
             _myXml.DeleCommXMl(G60.FrmMain.FrmMy.liCurrentLan[83]+cb.SelectedItem.ToString(), sSeltCogDir);
             for (int i = 0; i < cb.Items.Count; i++)
             {
-                _myXml.modifyCmdData(i, G60.FrmMain.FrmMy.liCurrentLan[83]+cb.Items[i].ToString(), sSeltCogDir,200, ref nKeyBindingNum);   
+                _myXml.modifyCmdData(i > cb.SelectedIndex ? i - 1 : i, G60.FrmMain.FrmMy.liCurrentLan[83]+cb.Items[i].ToString(), sSeltCogDir,200, ref nKeyBindingNum);   
             }
             // The panel is emptied before LoadCmd so that the command buttons are rebuilt rather
             // than appended.

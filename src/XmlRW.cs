@@ -190,8 +190,8 @@ namespace G60
         }
 
         /// <summary>
-        /// 重新编号：名称为 name 的命令取值 nBase + n，n 随之加一；
-        /// 没有该命令（已删除的文本）时 n 不变，剩下的文本命令因此连续编号
+        /// 重新编号：名称为 name 的命令取值 nBase + i（i 为文本序号），n 数改过的命令；
+        /// 没有该命令（已删除的文本或没有命令的文本）时文件不变
         /// </summary>
         public void modifyCmdData(int i, string name, string dir, int nBase, ref int n)
         {
@@ -199,7 +199,7 @@ namespace G60
             XmlElement element = FindItem(doc, "Command", name);
             if (element != null)
             {
-                element.SetAttribute("Data", (nBase + n).ToString());
+                element.SetAttribute("Data", (nBase + i).ToString());
                 n++;
                 SaveXml(doc, dir, CommandsFile);
             }

@@ -40,6 +40,21 @@ namespace G60.Tests
         }
 
         [Fact]
+        public void DeleteNumbersCommandsByPositionWhenASnippetHasNoCommand()
+        {
+            Write("Texts.xml", "<Texts><Text Name=\"A\">a</Text><Text Name=\"B\">b</Text><Text Name=\"C\">c</Text></Texts>");
+            Write("Commands.xml", "<Commands><Command Name=\"文本:A\" Data=\"200\" /><Command Name=\"文本:C\" Data=\"202\" /></Commands>");
+            Write("Keys.xml", Read("Keys.xml").Replace("Name=\"右键\" Data=\"2\"", "Name=\"文本:C\" Data=\"202\""));
+            Open();
+            Get<QQRadioButton>("rbtnEdit").Checked = true;
+
+            Answer(() => Click("btnDelete"), DialogResult.OK);
+
+            Assert.Equal("201", (string)Items("Commands.xml").Single().Attribute("Data"));
+            Assert.Equal("201", (string)Items("Keys.xml")[1].Attribute("Data"));
+        }
+
+        [Fact]
         public void DeletingLastSnippetTellsMinusOneThenOkStaysAndCancelCloses()
         {
             string one = "<Texts><Text Name=\"A\">a</Text></Texts>";
