@@ -427,6 +427,10 @@ namespace G60.MainChildForms
                     labAttention.Text = G60.FrmMain.FrmMy.liCurrentLan[175] + "0" + G60.FrmMain.FrmMy.liCurrentLan[176];
                 }
             }
+            else
+            {
+                labAttention.Text = G60.FrmMain.FrmMy.liCurrentLan[175] + "500" + G60.FrmMain.FrmMy.liCurrentLan[176];
+            }
         }
 
         #endregion
