@@ -462,9 +462,7 @@ namespace G60.MainChildForms
                 if (m_ntextsnum > 0)
                 {
                     comboText.SelectedIndex = 0;
-                    string seCogPath = string.Empty;
-                    seCogPath = comboText.SelectedItem.ToString();
-                    TextCommand.Text = _myXml.SelectText(ExConfigXMLDir, seCogPath);
+                    TextCommand.Text = _myXml.SelectText(ExConfigXMLDir, comboText.SelectedItem.ToString());
                 }
             }
         }
@@ -473,13 +471,11 @@ namespace G60.MainChildForms
         /// </summary>
         private void comboText_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string seCogPath = string.Empty;
             // The handler also fires while the list is being filled or cleared. The mode and null
             // checks stop it from loading text at those times.
             if (rbtnEdit.Checked && m_ntextsnum > 0 && comboText.SelectedItem != null)
             {
-                seCogPath = comboText.SelectedItem.ToString();
-                TextCommand.Text = _myXml.SelectText(ExConfigXMLDir, seCogPath);
+                TextCommand.Text = _myXml.SelectText(ExConfigXMLDir, comboText.SelectedItem.ToString());
             }
         }
         /// <summary>
