@@ -748,8 +748,7 @@ namespace G60.MainChildForms
         /// </summary>
         private void TextCommand_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character code 8 is Backspace.
-            if ((int)e.KeyChar == 8)
+            if (e.KeyChar == (char)Keys.Back)
             {
                 if (TextCommand.ReadOnly)
                 {
