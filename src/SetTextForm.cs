@@ -715,17 +715,17 @@ namespace G60.MainChildForms
         /// </summary>
         private void SetFont(float fontSize, string fontName)
         {
-            this.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);   
-            rbtnNew.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            rbtnEdit.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            btnClear.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            btnDelete.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            btnSure.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            btnCancel.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            TextName.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            TextCommand.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            this.comboText.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
-            labAttention.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, (System.Byte)134);
+            this.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);   
+            rbtnNew.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            rbtnEdit.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            btnClear.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            btnDelete.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            btnSure.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            btnCancel.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            TextName.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            TextCommand.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.comboText.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
+            labAttention.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, 134);
         }
         /// <summary>
         /// 设置语言
