@@ -397,9 +397,8 @@ namespace G60.MainChildForms
 
         private bool AllowCount()
         {
-            int length = TextCommand.TextLength;
             // Exactly 500 characters is still accepted.
-            if (length > 500)
+            if (TextCommand.TextLength > 500)
                 return false;
             else return true;
         }
