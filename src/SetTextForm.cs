@@ -651,7 +651,7 @@ namespace G60.MainChildForms
                         // form is told the selected index in both cases.
                         if (TextCommand.Text!=_myXml.SelectText(ExConfigXMLDir, comboText.SelectedItem.ToString()))
                         {
-                           _myXml.EditTest(ExConfigXMLDir, comboText.SelectedItem.ToString(), TextCommand.Text);
+                           _myXml.EditText(ExConfigXMLDir, comboText.SelectedItem.ToString(), TextCommand.Text);
                            _mycommandeditFrm.ReceveExData(1, comboText.SelectedIndex);
                         }
                         else

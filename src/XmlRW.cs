@@ -128,7 +128,7 @@ namespace G60
         /// <summary>
         /// 修改文本内容
         /// </summary>
-        public void EditTest(string dir, string name, string text)
+        public void EditText(string dir, string name, string text)
         {
             XmlDocument doc = LoadXml(dir, TextsFile);
             FindItem(doc, "Text", name).InnerText = text;
